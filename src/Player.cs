@@ -70,7 +70,7 @@ public class Player : MonoBehaviour
 				m_characterCamera.Initialize();
 				// Spawns the inventory UI at most once per scene and never in the main menu.
 				if (Application.loadedLevelName != "MainMenu" && InventoryUI.instance == null){
-					Instantiate(m_inventoryPrefab);
+					m_SpawnedInventory = Instantiate(m_inventoryPrefab);
 				}
 			}
 	}

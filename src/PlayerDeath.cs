@@ -30,7 +30,7 @@ public class PlayerDeath : MonoBehaviour
 		hip = GetComponentInChildren<Hip>().transform;
 		hasControll = GetComponent<HasControl>();
 		holding = GetComponent<Holding>();
-		shake = transform.root.GetComponentInChildren<WobbleShake>();
+		shake = transform.root.GetComponentInChildren<PositionShake>();
 		player = GetComponent<Player>();
 		m_netPlayer = GetComponent<NetworkPlayer>();
 		if (InventoryUI.instance != null)
@@ -164,7 +164,7 @@ public class PlayerDeath : MonoBehaviour
 			}
 			if (shake)
 			{
-				shake.AddShakeWorld(damage * 0.2f, 0.7f, Vector3.zero, 1f);
+				shake.AddShakeWorld(damage * 0.2f, 0.7f, Vector3.zero);
 			}
 			if (downDamage && hasControll && hasControll.hasControl)
 			{
@@ -466,7 +466,7 @@ public class PlayerDeath : MonoBehaviour
 
 	private float downDmgCounter;
 
-	private WobbleShake shake;
+	private PositionShake shake;
 
 	private Player player;
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Damagable : MonoBehaviour
+{
+	public bool dead;
+}

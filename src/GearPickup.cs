@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GearPickup : MonoBehaviour
+{
+	public Gear gear;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HasControl : MonoBehaviour
+{
+	public bool hasControl;
+
+	public bool hasVisualControl;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MapHandler : MonoBehaviour
+{
+	public static bool isMiniMap;
+}

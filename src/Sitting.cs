@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Sitting : MonoBehaviour
+{
+	public void GetOut()
+	{
+		this.seat = null;
+	}
+
+	public Transform seat;
+}

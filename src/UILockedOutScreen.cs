@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UILockedOutScreen : MonoBehaviour
+{
+	public enum LockedDoorMode
+	{
+		Death
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WeaponHandler : MonoBehaviour
+{
+	public Pickup.EquipSlots CurrentWeapon;
+}
