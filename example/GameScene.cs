@@ -47,7 +47,7 @@ public class GameScene
 		scene.teamMate.GetComponent<NetworkPlayer>().teamMates.Add(scene.player.GetComponent<PlayerDeath>());
 		scene.menu = scene.player.GetComponentInChildren<BlessingsMenu>(true);
 		scene.bulletPrefab = GameScene.Bullet(prefabs);
-		GameObject wall = GameScene.Root("Wall");
+		GameObject wall = scene.wall = GameScene.Root("Wall");
 		wall.tag = "Stone";
 		wall.transform.position = new Vector3(0.5f, 201.5f, 15f);
 		wall.AddComponent<BoxCollider>().size = new Vector3(1f, 5f, 10f);
@@ -383,6 +383,8 @@ public class GameScene
 	public BlessingsMenu menu;
 
 	public GameObject bulletPrefab;
+
+	public GameObject wall;
 
 	public CarPostDeathExplosion car;
 
