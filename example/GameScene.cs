@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using EasyRoads3Dv3;
 using FMODUnity;
@@ -103,6 +104,17 @@ public class GameScene
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 	}
 
+	/// <summary>
+	/// Each sound field gets the event of its own name.
+	/// </summary>
+	private static void Sounds(Component target)
+	{
+		foreach (FieldInfo field in target.GetType().GetFields().Where(field => field.FieldType == typeof(string)))
+		{
+			field.SetValue(target, "event:/" + field.Name);
+		}
+	}
+
 	private static GameObject Root(string name)
 	{
 		GameObject gameObject = new GameObject(name);
@@ -174,12 +186,7 @@ public class GameScene
 		GameScene.Child(head, "Face");
 		GameScene.Child(root, "TabsUnit");
 		GameScene.Child(root, "HandRight", 0.4f, 0.2f, 0.4f).AddComponent<HandRight>();
-		GameScene.Child(root, "Sounds").AddComponent<Player2dSFX>();
-		Player2dSFX sfx = root.GetComponentInChildren<Player2dSFX>(true);
-		sfx.takeDamageSound = "event:/Player/TakeDamage";
-		sfx.heartBeatSound = "event:/Player/HeartBeat";
-		sfx.dieSound = "event:/Player/Die";
-		sfx.hitmarkSound = "event:/Player/Hitmark";
+		GameScene.Sounds(GameScene.Child(root, "Sounds").AddComponent<Player2dSFX>());
 		GameObject rig = GameScene.Child(root, "CameraRig", 0f, 0.6f, 0f);
 		GameObject shake = GameScene.Child(rig, "Shake");
 		shake.AddComponent<PositionShake>();
@@ -206,16 +213,7 @@ public class GameScene
 		preview.AddComponent<CameraRotator>();
 		root.AddComponent<CurseHandler>().currentBlessings = new Curse[3];
 		root.AddComponent<AltarReviveHandler>();
-		PlayerSounds sounds = root.AddComponent<PlayerSounds>();
-		sounds.jumpSound = "event:/Player/Jump";
-		sounds.landSound = "event:/Player/Land";
-		sounds.stepGround = "event:/Step/Ground";
-		sounds.stepStone = "event:/Step/Stone";
-		sounds.stepWood = "event:/Step/Wood";
-		sounds.stepMetal = "event:/Step/Metal";
-		sounds.stepMeat = "event:/Step/Meat";
-		sounds.stepWater = "event:/Step/Water";
-		sounds.stepAsphalt = "event:/Step/Asphalt";
+		GameScene.Sounds(root.AddComponent<PlayerSounds>());
 		GameScene.AltarMenu(root);
 		return player;
 	}
@@ -286,15 +284,7 @@ public class GameScene
 		};
 		bullet.AddComponent<SpawnerHolder>();
 		bullet.AddComponent<BouncyRayCastTrail>().mask = ~0;
-		BulletHitSfx sfx = bullet.AddComponent<BulletHitSfx>();
-		sfx.Swosh = "event:/Bullet/Swosh";
-		sfx.Ground = "event:/Impact/Ground";
-		sfx.Stone = "event:/Impact/Stone";
-		sfx.Wood = "event:/Impact/Wood";
-		sfx.Metal = "event:/Impact/Metal";
-		sfx.Meat = "event:/Impact/Meat";
-		sfx.Water = "event:/Impact/Water";
-		sfx.Asphalt = "event:/Impact/Asphalt";
+		GameScene.Sounds(bullet.AddComponent<BulletHitSfx>());
 		bullet.AddComponent<RemoveAfterSeconds>().seconds = 3f;
 		GameObject mesh = GameScene.Child(bullet, "Mesh");
 		GameObject trail = GameScene.Child(bullet, "Trail");

@@ -70,7 +70,7 @@ public class PlayerTests
 		Assert.Equal(35f, death.health, 3);
 		Assert.Equal(13f, scene.player.GetComponentInChildren<PositionShake>().velocity.magnitude, 3);
 		Assert.True(scene.player.GetComponent<RagdollHandler>().timeToFall > 0f);
-		Assert.Equal(new string[] { "event:/Player/TakeDamage" }, RuntimeManager.played.Select(sound => sound.path));
+		Assert.Equal(new string[] { "event:/takeDamageSound" }, RuntimeManager.played.Select(sound => sound.path));
 		Assert.Equal(255, owner);
 		Assert.Equal(Vector3.zero, wrapper.force);
 		NetworkOwner netOwner = scene.teamMate.gameObject.AddComponent<NetworkOwner>();
@@ -205,7 +205,7 @@ public class PlayerTests
 		{
 			sounds.Footstep(i, Vector3.one * i);
 		}
-		Assert.Equal(("event:/Player/Jump", scene.player.m_playerCamera.transform.position), RuntimeManager.played[0]);
-		Assert.Equal(new string[] { "Ground", "Stone", "Wood", "Metal", "Meat", "Water", "Asphalt" }.Select((surface, i) => ("event:/Step/" + surface, Vector3.one * i)), RuntimeManager.played.Skip(1));
+		Assert.Equal(("event:/jumpSound", scene.player.m_playerCamera.transform.position), RuntimeManager.played[0]);
+		Assert.Equal(new string[] { "Ground", "Stone", "Wood", "Metal", "Meat", "Water", "Asphalt" }.Select((surface, i) => ("event:/step" + surface, Vector3.one * i)), RuntimeManager.played.Skip(1));
 	}
 }
