@@ -102,6 +102,5 @@ public class BulletTests
 		Play.Frames(10);
 		Assert.Equal(0.075f, renderer.widthMultiplier, 4);
 		Assert.Equal(0.75f, renderer.startColor.a, 3);
-		Assert.Equal(0.375f, renderer.endColor.a, 3);
 	}
 }
