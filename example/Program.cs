@@ -41,8 +41,9 @@ public static class Program
 		BlessingButton offer = scene.menu.gridObject.transform.GetChild(0).GetComponent<BlessingButton>();
 		offer.OnPointerEnter(new PointerEventData());
 		Transform rows = scene.menu.blessingStatsHover.statGrid;
-		Console.WriteLine("Hover: at {0}: {1}", scene.menu.blessingStatsHover.transform.position, string.Join(", ", Enumerable.Range(0, rows.childCount).Select(i => Program.Row(rows.GetChild(i)))));
+		string shown = string.Join(", ", Enumerable.Range(0, rows.childCount).Select(i => Program.Row(rows.GetChild(i))));
 		offer.OnPointerExit(new PointerEventData());
+		Console.WriteLine("Hover: at {0}: {1}; shown after leaving {2}", scene.menu.blessingStatsHover.transform.position, shown, scene.menu.blessingStatsHover.gameObject.activeSelf);
 		Program.Buy(scene, "Second Wind", 0);
 		Console.WriteLine("Buy: slot 0 holds {0} under {1}, regeneration {2}, orbs {3}, menu open {4}", Program.Held(player, 0), player.GetComponent<CurseHandler>().currentBlessings[0].transform.parent.name,
 			player.stats.regenerationAdd, player.m_inventory.GetCountOfItemInInventory(9), BlessingsMenu.IsOpen);

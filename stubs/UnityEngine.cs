@@ -53,8 +53,6 @@ namespace UnityEngine
 		public static T FindObjectOfType<T>() where T : Object => Engine.Active<T>().FirstOrDefault();
 
 		internal Object Copy() => (Object)this.MemberwiseClone();
-
-		public override string ToString() => this.name;
 	}
 
 	public sealed class GameObject : Object
