@@ -68,10 +68,11 @@ public static class Program
 		PositionShake shake = player.GetComponentInChildren<PositionShake>();
 		shake.AddShakeWorld(Vector3.right, 0.5f, player.m_playerCamera.transform.position + Vector3.right * 7.5f);
 		float kick = shake.velocity.x;
+		float friction = shake.friction;
 		GameScene.RunFrames(3);
 		float offset = Vector3.Distance(shake.transform.position, shake.transform.parent.position);
 		GameScene.RunFrames(100);
-		Console.WriteLine("Camera shake: kick {0:F2} at 7.5 units, friction {1:F2}, offset {2:F3} after 3 steps, {3:F4} after 100", kick, shake.friction, offset, Vector3.Distance(shake.transform.position, shake.transform.parent.position));
+		Console.WriteLine("Camera shake: kick {0:F2} at 7.5 units, friction {1:F2}, offset {2:F3} after 3 steps, {3:F4} after 100", kick, friction, offset, Vector3.Distance(shake.transform.position, shake.transform.parent.position));
 
 		Input.axes["Mouse X"] = 2f;
 		CameraIdleMovement idle = player.GetComponentInChildren<CameraIdleMovement>();
