@@ -17,10 +17,11 @@ public class BouncyRayCastTrail : MonoBehaviour
 		Vector3 vector = base.transform.position - this.lastPosition;
 		Ray ray = new Ray(this.lastPosition, vector);
 		RaycastHit[] array = Physics.SphereCastAll(ray, 0.4f, Vector3.Distance(base.transform.position, this.lastPosition), this.mask);
+		System.Array.Sort(array, (RaycastHit a, RaycastHit b) => a.distance.CompareTo(b.distance));
 		for (int i = 0; i < array.Length; i++)
 		{
 			// Hits a rigidbody, or any collider once bounces run out, ignoring colliders under the
-			// spawner's root. The first match ends the frame.
+			// spawner's root. The nearest match ends the frame.
 			if (array[i].collider && (array[i].rigidbody || this.bouncesAllowed <= 0) && (!this.spawnerHolder || !this.spawnerHolder.spawner || this.spawnerHolder.spawner != array[i].transform.root))
 			{
 				this.hit.Hit(array[i]);
@@ -28,9 +29,10 @@ public class BouncyRayCastTrail : MonoBehaviour
 			}
 		}
 		array = Physics.RaycastAll(ray, Vector3.Distance(base.transform.position, this.lastPosition), this.mask);
+		System.Array.Sort(array, (RaycastHit a, RaycastHit b) => a.distance.CompareTo(b.distance));
 		for (int j = 0; j < array.Length; j++)
 		{
-			// Every static hit on the segment bounces, so one frame may use several bounces.
+			// Only the nearest static hit on the segment bounces, so one frame uses one bounce at most.
 			if (array[j].collider && !array[j].rigidbody && this.bouncesAllowed > 0)
 			{
 				this.moveTrans.velocity = Vector3.Reflect(this.moveTrans.velocity, array[j].normal);
@@ -41,6 +43,7 @@ public class BouncyRayCastTrail : MonoBehaviour
 				{
 					this.sfx.PlaySound(TagToGroundID.GetGroundID(array[j].collider.transform.tag), array[j].point);
 				}
+				break;
 			}
 		}
 		// Set after any bounce, so the next sweep starts from the bounce point.

@@ -70,9 +70,8 @@ public class CharacterStatMods
 	internal float GetRateOfFire(float missingHP)
 	{
 		// Fire rate grows linearly with missing health. Example: fireRateMultiplier 1,
-		// attackSpeedPerHpLoss 0.01, 50 missing HP and healingMultipier 1 give 1 + 0.01 × 50 × 1 =
-		// 1.5.
-		return this.fireRateMultiplier + this.attackSpeedPerHpLoss * missingHP * this.healingMultipier;
+		// attackSpeedPerHpLoss 0.01 and 50 missing HP give 1 + 0.01 × 50 = 1.5.
+		return this.fireRateMultiplier + this.attackSpeedPerHpLoss * missingHP;
 	}
 
 	// Token: 0x0400040A RID: 1034

@@ -116,14 +116,14 @@ public class PlayerDeath : MonoBehaviour
 	}
 
 	/// <summary>
-	/// With overlapping calls, the first to finish clears immunity even if a longer one is still
-	/// waiting.
+	/// With overlapping calls, immunity lasts until the last of them finishes.
 	/// </summary>
 	private IEnumerator ImmuneCounterCoroutine(float time)
 	{
+		m_ImmuneCount++;
 		m_Immune = true;
 		yield return new WaitForSeconds(time);
-		m_Immune = false;
+		m_Immune = --m_ImmuneCount > 0;
 		yield break;
 	}
 
@@ -495,6 +495,8 @@ public class PlayerDeath : MonoBehaviour
 	private Action<Vector3, ForceWrapper, byte> m_OnDamageEvent;
 
 	private bool m_Immune;
+
+	private int m_ImmuneCount;
 
 	public Action<Vector3, Vector3, bool, Rigidbody> TakeDamageAction;
 

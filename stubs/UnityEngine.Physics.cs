@@ -105,7 +105,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The active box colliders on the mask's layers that the ray, grown by radius, enters
-		/// within maxDistance, nearest first.
+		/// within maxDistance, in no set order, as the engine gives them.
 		/// </summary>
 		private static RaycastHit[] Cast(Ray ray, float radius, float maxDistance, int layerMask)
 		{
@@ -147,7 +147,7 @@ namespace UnityEngine
 				}
 				hits.Add(new RaycastHit { point = ray.origin + ray.direction * enter - normal * radius, normal = normal, distance = enter, collider = box });
 			}
-			return hits.OrderBy(hit => hit.distance).ToArray();
+			return hits.ToArray();
 		}
 	}
 }

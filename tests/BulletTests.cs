@@ -24,6 +24,18 @@ public class BulletTests
 	}
 
 	[Fact]
+	public void APathCrossingTwoWallsInOneFrameBouncesOnceOffTheNearest()
+	{
+		GameScene scene = Play.Scene();
+		UnityEngine.Object.Instantiate(scene.wall).transform.position = new Vector3(0.7f, 201.5f, 15f);
+		MoveTransform move = scene.Fire(scene.player, BulletTests.Muzzle, BulletTests.OnTheWall).GetComponent<MoveTransform>();
+		Play.Frames(3);
+		Assert.True(move.velocity.x > 0f);
+		Assert.Equal(1.2f, move.transform.position.x, 3);
+		Assert.Equal(9, move.GetComponent<BouncyRayCastTrail>().bouncesAllowed);
+	}
+
+	[Fact]
 	public void AHitDamagesTheTargetHealsTheShooterSpawnsAndRemovesTheBullet()
 	{
 		GameScene scene = Play.Scene();
