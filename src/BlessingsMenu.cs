@@ -120,9 +120,9 @@ public class BlessingsMenu : MonoBehaviour
 	{
 		this.m_ShallRollNewBlessings = false;
 		// The offers grid indexes into this array, so it can have at most three buttons.
-		int num = 3;
-		this.randomRolledBlessings = new Curse[num];
-		for (int i = 0; i < num; i++)
+		int offerCount = 3;
+		this.randomRolledBlessings = new Curse[offerCount];
+		for (int i = 0; i < offerCount; i++)
 		{
 			this.randomRolledBlessings[i] = this.m_CurseDatabase.GetRandomBlessing().curse;
 		}
@@ -130,12 +130,11 @@ public class BlessingsMenu : MonoBehaviour
 
 	private void CheckCosts()
 	{
-		// These thresholds equal COST_OF_CLEANSE, COST_OF_BLESSING and COST_OF_RESSURECT and must
-		// stay in step with the amounts sent in the requests.
+		// Each button needs the same amount that its request sends.
 		int numOfOrbs = Player.localPlayer.m_inventory.GetCountOfItemInInventory(9);
-		this.m_CleanseButton.interactable = (numOfOrbs >= 3);
-		this.m_BlessButton.interactable = (numOfOrbs >= 1);
-		this.m_ReviveButton.interactable = (numOfOrbs >= 1);
+		this.m_CleanseButton.interactable = (numOfOrbs >= COST_OF_CLEANSE);
+		this.m_BlessButton.interactable = (numOfOrbs >= COST_OF_BLESSING);
+		this.m_ReviveButton.interactable = (numOfOrbs >= COST_OF_RESSURECT);
 	}
 
 	private void PopulateBlessings(Curse[] blessings, GameObject gridTarget)
@@ -144,7 +143,7 @@ public class BlessingsMenu : MonoBehaviour
 		// that button unchanged.
 		for (int i = 0; i < gridTarget.transform.childCount; i++)
 		{
-			if (!(blessings[i] == null))
+			if (blessings[i] != null)
 			{
 				string text = "Common";
 				Color color = this.commonColor;
@@ -173,22 +172,21 @@ public class BlessingsMenu : MonoBehaviour
 
 	private void ClickedBlessing(int clickedBlessingIndex)
 	{
-		// The final argument equals COST_OF_BLESSING. Setting the flag makes the next Open roll
-		// fresh offers.
-		this.m_ServerHandler.ClientRequestSummonBlessing(clickedBlessingIndex, this.lastClickedBlessing, 1);
+		// Setting the flag makes the next Open roll fresh offers.
+		this.m_ServerHandler.ClientRequestSummonBlessing(clickedBlessingIndex, this.lastClickedBlessing, COST_OF_BLESSING);
 		this.m_ShallRollNewBlessings = true;
 		this.Close();
 	}
 
 	public void ClickedTeamMate(TABGPlayerClient player)
 	{
-		this.m_ServerHandler.ClientRequestRespawnTeamMate(player, 1);
+		this.m_ServerHandler.ClientRequestRespawnTeamMate(player, COST_OF_RESSURECT);
 		this.Close();
 	}
 
 	public void ClickedCleanse(Curse curseToCleanse)
 	{
-		this.m_ServerHandler.ClientRequestCleanseCurse(curseToCleanse, 3);
+		this.m_ServerHandler.ClientRequestCleanseCurse(curseToCleanse, COST_OF_CLEANSE);
 		this.Close();
 	}
 
