@@ -26,19 +26,19 @@ public class BlessingStatsHover : MonoBehaviour
 		{
 			// The template may be inactive, so each clone is switched on. The template needs
 			// children named BaseText, Value and Amount.
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.sourceStat, this.statGrid);
-			gameObject.gameObject.SetActive(true);
-			gameObject.transform.Find("BaseText").GetComponent<TextMeshProUGUI>().text = myBlessing.statDescriptions[j].specificText;
-			gameObject.transform.Find("Value").GetComponent<TextMeshProUGUI>().text = myBlessing.statDescriptions[j].value;
-			gameObject.transform.Find("Amount").GetComponent<TextMeshProUGUI>().text = myBlessing.statDescriptions[j].amount;
+			GameObject statRow = UnityEngine.Object.Instantiate<GameObject>(this.sourceStat, this.statGrid);
+			statRow.SetActive(true);
+			statRow.transform.Find("BaseText").GetComponent<TextMeshProUGUI>().text = myBlessing.statDescriptions[j].specificText;
+			statRow.transform.Find("Value").GetComponent<TextMeshProUGUI>().text = myBlessing.statDescriptions[j].value;
+			statRow.transform.Find("Amount").GetComponent<TextMeshProUGUI>().text = myBlessing.statDescriptions[j].amount;
 			// Only the Amount text is tinted, based on whether the stat is positive.
 			if (myBlessing.statDescriptions[j].isPositive)
 			{
-				gameObject.transform.Find("Amount").GetComponent<TextMeshProUGUI>().color = this.positiveCol;
+				statRow.transform.Find("Amount").GetComponent<TextMeshProUGUI>().color = this.positiveCol;
 			}
 			else
 			{
-				gameObject.transform.Find("Amount").GetComponent<TextMeshProUGUI>().color = this.negativeCol;
+				statRow.transform.Find("Amount").GetComponent<TextMeshProUGUI>().color = this.negativeCol;
 			}
 		}
 	}

@@ -8,52 +8,52 @@ public class BrawlLootSelector : MonoBehaviour
 	{
 		// With probability redoChance the picked preset is rejected and redrawn. At least one
 		// preset needs redoChance below 1 for this to end.
-		int num = UnityEngine.Random.Range(0, this.lootPresets.Length);
-		if (this.lootPresets[num].redoChance > UnityEngine.Random.value)
+		int presetIndex = UnityEngine.Random.Range(0, this.lootPresets.Length);
+		if (this.lootPresets[presetIndex].redoChance > UnityEngine.Random.value)
 		{
 			this.Init();
 			return;
 		}
 		// The team layout is used whenever its parent is active in the hierarchy.
-		Transform transform = this.teamLootParent.gameObject.activeInHierarchy ? this.teamLootParent : this.soloLootParent;
-		Transform parent = transform.parent;
-		LootTAG[] componentsInChildren = transform.GetComponentsInChildren<LootTAG>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		Transform lootParent = this.teamLootParent.gameObject.activeInHierarchy ? this.teamLootParent : this.soloLootParent;
+		Transform parent = lootParent.parent;
+		LootTAG[] lootTags = lootParent.GetComponentsInChildren<LootTAG>();
+		for (int i = 0; i < lootTags.Length; i++)
 		{
-			if (!(componentsInChildren[i] == null))
+			if (lootTags[i] != null)
 			{
 				// The tag's parent name picks the tier. Tags under any other name keep their
 				// preset.
-				if (componentsInChildren[i].transform.parent.name == "High")
+				if (lootTags[i].transform.parent.name == "High")
 				{
-					componentsInChildren[i].lootPreset = this.lootPresets[num].highLoots;
+					lootTags[i].lootPreset = this.lootPresets[presetIndex].highLoots;
 				}
-				if (componentsInChildren[i].transform.parent.name == "Med")
+				if (lootTags[i].transform.parent.name == "Med")
 				{
-					componentsInChildren[i].lootPreset = this.lootPresets[num].medLoots;
+					lootTags[i].lootPreset = this.lootPresets[presetIndex].medLoots;
 				}
-				if (componentsInChildren[i].transform.parent.name == "Low")
+				if (lootTags[i].transform.parent.name == "Low")
 				{
-					componentsInChildren[i].lootPreset = this.lootPresets[num].lowLoots;
+					lootTags[i].lootPreset = this.lootPresets[presetIndex].lowLoots;
 				}
-				if (componentsInChildren[i].transform.parent.name == "Attach")
+				if (lootTags[i].transform.parent.name == "Attach")
 				{
-					componentsInChildren[i].lootPreset = this.lootPresets[num].attachLoot;
+					lootTags[i].lootPreset = this.lootPresets[presetIndex].attachLoot;
 				}
-				componentsInChildren[i].DecideYou();
+				lootTags[i].DecideYou();
 			}
 		}
 		// Every sibling of the chosen layout, itself included, copies loot from the tag at the
 		// same index. Each sibling must therefore list its tags in the same order.
 		for (int j = 0; j < parent.childCount; j++)
 		{
-			LootTAG[] componentsInChildren2 = parent.GetChild(j).gameObject.GetComponentsInChildren<LootTAG>();
-			for (int k = 0; k < componentsInChildren2.Length; k++)
+			LootTAG[] siblingTags = parent.GetChild(j).gameObject.GetComponentsInChildren<LootTAG>();
+			for (int k = 0; k < siblingTags.Length; k++)
 			{
-				if (componentsInChildren2[k] != null && componentsInChildren[k] != null && componentsInChildren[k].lootPreset != null)
+				if (siblingTags[k] != null && lootTags[k] != null && lootTags[k].lootPreset != null)
 				{
-					componentsInChildren2[k].lootPreset = componentsInChildren[k].lootPreset;
-					componentsInChildren2[k].GiveDecidedLoot(componentsInChildren[k].GetLoot());
+					siblingTags[k].lootPreset = lootTags[k].lootPreset;
+					siblingTags[k].GiveDecidedLoot(lootTags[k].GetLoot());
 				}
 			}
 		}
