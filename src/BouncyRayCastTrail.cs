@@ -14,34 +14,34 @@ public class BouncyRayCastTrail : MonoBehaviour
 	private void LateUpdate()
 	{
 		// Tests the whole path moved since last frame, not just the current position.
-		Vector3 vector = base.transform.position - this.lastPosition;
-		Ray ray = new Ray(this.lastPosition, vector);
-		RaycastHit[] array = Physics.SphereCastAll(ray, 0.4f, Vector3.Distance(base.transform.position, this.lastPosition), this.mask);
-		System.Array.Sort(array, (RaycastHit a, RaycastHit b) => a.distance.CompareTo(b.distance));
-		for (int i = 0; i < array.Length; i++)
+		Vector3 path = base.transform.position - this.lastPosition;
+		Ray ray = new Ray(this.lastPosition, path);
+		RaycastHit[] hits = Physics.SphereCastAll(ray, 0.4f, Vector3.Distance(base.transform.position, this.lastPosition), this.mask);
+		System.Array.Sort(hits, (RaycastHit a, RaycastHit b) => a.distance.CompareTo(b.distance));
+		for (int i = 0; i < hits.Length; i++)
 		{
 			// Hits a rigidbody, or any collider once bounces run out, ignoring colliders under the
 			// spawner's root. The nearest match ends the frame.
-			if (array[i].collider && (array[i].rigidbody || this.bouncesAllowed <= 0) && (!this.spawnerHolder || !this.spawnerHolder.spawner || this.spawnerHolder.spawner != array[i].transform.root))
+			if (hits[i].collider && (hits[i].rigidbody || this.bouncesAllowed <= 0) && (!this.spawnerHolder || !this.spawnerHolder.spawner || this.spawnerHolder.spawner != hits[i].transform.root))
 			{
-				this.hit.Hit(array[i]);
+				this.hit.Hit(hits[i]);
 				return;
 			}
 		}
-		array = Physics.RaycastAll(ray, Vector3.Distance(base.transform.position, this.lastPosition), this.mask);
-		System.Array.Sort(array, (RaycastHit a, RaycastHit b) => a.distance.CompareTo(b.distance));
-		for (int j = 0; j < array.Length; j++)
+		hits = Physics.RaycastAll(ray, Vector3.Distance(base.transform.position, this.lastPosition), this.mask);
+		System.Array.Sort(hits, (RaycastHit a, RaycastHit b) => a.distance.CompareTo(b.distance));
+		for (int j = 0; j < hits.Length; j++)
 		{
 			// Only the nearest static hit on the segment bounces, so one frame uses one bounce at most.
-			if (array[j].collider && !array[j].rigidbody && this.bouncesAllowed > 0)
+			if (hits[j].collider && !hits[j].rigidbody && this.bouncesAllowed > 0)
 			{
-				this.moveTrans.velocity = Vector3.Reflect(this.moveTrans.velocity, array[j].normal);
-				base.transform.position = array[j].point;
+				this.moveTrans.velocity = Vector3.Reflect(this.moveTrans.velocity, hits[j].normal);
+				base.transform.position = hits[j].point;
 				this.bouncesAllowed--;
-				ParticlePlayer.PlayEffect(this.bounceEffectID, array[j].point, array[j].normal, null);
+				ParticlePlayer.PlayEffect(this.bounceEffectID, hits[j].point, hits[j].normal, null);
 				if (this.sfx)
 				{
-					this.sfx.PlaySound(TagToGroundID.GetGroundID(array[j].collider.transform.tag), array[j].point);
+					this.sfx.PlaySound(TagToGroundID.GetGroundID(hits[j].collider.transform.tag), hits[j].point);
 				}
 				break;
 			}

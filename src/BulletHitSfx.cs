@@ -29,22 +29,21 @@ public class BulletHitSfx : MonoBehaviour
 		{
 			return;
 		}
-		float num = Vector3.Distance(position, base.transform.position);
-		if (num < 2f)
+		float distance = Vector3.Distance(position, base.transform.position);
+		if (distance < 2f)
 		{
 			return;
 		}
-		Vector3 a = base.transform.position + base.transform.TransformDirection(this.moveTrans.startForce).normalized * num;
-		if (Vector3.Distance(a, position) > 10f)
+		Vector3 passPoint = base.transform.position + base.transform.TransformDirection(this.moveTrans.startForce).normalized * distance;
+		if (Vector3.Distance(passPoint, position) > 10f)
 		{
 			return;
 		}
 		// The delay is distance over start speed, and the sound point drops by ½·g·t². Example:
 		// 100 units at speed 500 gives 0.2 s, and with gravity 10 the drop is 0.2 units.
-		float num2 = num / this.moveTrans.startForce.magnitude;
-		float gravity = this.moveTrans.gravity;
-		float num3 = num2 * num2 * gravity * 0.5f;
-		base.StartCoroutine(this.PlaySwoshAfterDelay(num2, a + Vector3.down * num3));
+		float delay = distance / this.moveTrans.startForce.magnitude;
+		float drop = delay * delay * this.moveTrans.gravity * 0.5f;
+		base.StartCoroutine(this.PlaySwoshAfterDelay(delay, passPoint + Vector3.down * drop));
 	}
 
 	private IEnumerator PlaySwoshAfterDelay(float time, Vector3 playPosition)

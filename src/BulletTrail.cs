@@ -8,12 +8,12 @@ public class BulletTrail : MonoBehaviour
 		this.trailRenderer = base.GetComponent<TrailRenderer>();
 		// The ProjectileHit is found through UnparentAndFollow's target, not through this object's
 		// parents.
-		ProjectileHit componentInParent = base.GetComponent<UnparentAndFollow>().target.GetComponentInParent<ProjectileHit>();
-		componentInParent.hitAction += this.Hit;
+		ProjectileHit projectileHit = base.GetComponent<UnparentAndFollow>().target.GetComponentInParent<ProjectileHit>();
+		projectileHit.hitAction += this.Hit;
 		// Size, width and fade time are all read from the bullet's damage at spawn.
-		this.bulletSizeMultiplier = this.damageToBulletSizeMultiplierCurve.Evaluate(componentInParent.damage);
-		this.startWidth = this.damageToWidthCurve.Evaluate(componentInParent.damage);
-		this.time = this.damageToTimeCurve.Evaluate(componentInParent.damage);
+		this.bulletSizeMultiplier = this.damageToBulletSizeMultiplierCurve.Evaluate(projectileHit.damage);
+		this.startWidth = this.damageToWidthCurve.Evaluate(projectileHit.damage);
+		this.time = this.damageToTimeCurve.Evaluate(projectileHit.damage);
 		this.trailRenderer.startWidth = this.startWidth;
 		if (this.bullet)
 		{
