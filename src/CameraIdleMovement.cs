@@ -19,9 +19,9 @@ public class CameraIdleMovement : MonoBehaviour
 		this.velocity.x = this.velocity.x + Input.GetAxis("Mouse X") * 0.1f;
 		this.velocity *= 0.8f;
 		this.velocityPos += this.velocity * Time.unscaledDeltaTime * 0.1f;
-		float d = 0.05f;
+		float drift = 0.05f;
 		// Two Perlin noise terms add a slow drift of up to 0.05 units on each axis.
-		base.transform.localPosition = this.startPos + base.transform.up * Mathf.PerlinNoise(Time.unscaledTime * 0.1f, Time.unscaledTime * 0.1f) * d + base.transform.right * Mathf.PerlinNoise(Time.unscaledTime * 0.12f, Time.unscaledTime * 0.12f) * d + this.velocityPos;
+		base.transform.localPosition = this.startPos + base.transform.up * Mathf.PerlinNoise(Time.unscaledTime * 0.1f, Time.unscaledTime * 0.1f) * drift + base.transform.right * Mathf.PerlinNoise(Time.unscaledTime * 0.12f, Time.unscaledTime * 0.12f) * drift + this.velocityPos;
 		base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.startPos, Time.unscaledDeltaTime * 0.05f);
 	}
 

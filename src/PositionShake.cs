@@ -12,8 +12,8 @@ public class PositionShake : ManagedFixedUpdateObject
 	{
 		// Damped spring toward the parent: velocity gains offset × spring and is then scaled by
 		// friction.
-		Vector3 b = base.transform.parent.position - base.transform.position;
-		this.velocity += b * this.spring;
+		Vector3 offset = base.transform.parent.position - base.transform.position;
+		this.velocity += offset * this.spring;
 		this.velocity *= this.friction;
 		base.transform.position += this.velocity * 0.1f;
 		this.friction = Mathf.Lerp(this.friction, 0.7f, Time.fixedDeltaTime * 1f);
@@ -30,14 +30,14 @@ public class PositionShake : ManagedFixedUpdateObject
 		{
 			this.friction = newFriction;
 		}
-		float d = 1f;
+		float multiplier = 1f;
 		if (position != Vector3.zero)
 		{
 			// Falloff from the camera: 7.5 units gives 0.5, with a floor of 0.1 from 13.5 units; a
 			// zero position means no falloff.
-			d = this.GetMultiplier(position, 15f);
+			multiplier = this.GetMultiplier(position, 15f);
 		}
-		this.velocity += shake * d;
+		this.velocity += shake * multiplier;
 	}
 
 	private float GetMultiplier(Vector3 pos, float max)
