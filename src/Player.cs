@@ -50,7 +50,7 @@ public class Player : MonoBehaviour
 			m_playerDeath = GetComponent<PlayerDeath>();
 			// PlayerCamera is searched including inactive children; without one this line throws.
 			m_studioListener = m_playerCamera.GetComponent<StudioListener>();
-			var comp = m_playerCamera.GetComponent<PostProcessingBehaviour>();
+			var postProcessing = m_playerCamera.GetComponent<PostProcessingBehaviour>();
 			m_player2dSFX = GetComponentInChildren<Player2dSFX>();
 			m_resurection = GetComponent<Resurection>();
 			m_altarSummon = GetComponent<AltarReviveHandler>();
@@ -58,7 +58,7 @@ public class Player : MonoBehaviour
 			BlessingMenu = GetComponentInChildren<BlessingsMenu>();
 
 			m_studioListener.enabled = local;
-			comp.enabled = local;
+			postProcessing.enabled = local;
 			if (local)
 			{
 				// Only the local player's head (recursively) and the model root get layer 13; the

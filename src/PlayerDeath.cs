@@ -18,10 +18,10 @@ public class PlayerDeath : MonoBehaviour
 
 	private void Start()
 	{
-		Player2dSFX componentInChildren = GetComponentInChildren<Player2dSFX>();
-		if (componentInChildren)
+		Player2dSFX player2dSFX = GetComponentInChildren<Player2dSFX>();
+		if (player2dSFX)
 		{
-			componentInChildren.hitmarkAction += DoDamage;
+			player2dSFX.hitmarkAction += DoDamage;
 		}
 		sitting = GetComponent<Sitting>();
 		damageEffects = GetComponent<DamageEffects>();
@@ -35,10 +35,10 @@ public class PlayerDeath : MonoBehaviour
 		m_netPlayer = GetComponent<NetworkPlayer>();
 		if (InventoryUI.instance != null)
 		{
-			Downedtexttag componentInChildren2 = InventoryUI.instance.GetComponentInChildren<Downedtexttag>();
-			if (componentInChildren2 != null)
+			Downedtexttag downedTextTag = InventoryUI.instance.GetComponentInChildren<Downedtexttag>();
+			if (downedTextTag != null)
 			{
-				m_downedEffect = componentInChildren2.GetComponent<SendImpulse>();
+				m_downedEffect = downedTextTag.GetComponent<SendImpulse>();
 			}
 		}
 		SFX = GetComponentInChildren<Player2dSFX>();
@@ -194,10 +194,10 @@ public class PlayerDeath : MonoBehaviour
 		{
 			TakeDamageAction(damage, hitPoint, downDamage, hitRig);
 		}
-		MovementHandler component = GetComponent<MovementHandler>();
-		if (component != null)
+		MovementHandler movementHandler = GetComponent<MovementHandler>();
+		if (movementHandler != null)
 		{
-			component.TakeMovementDamage(damage.magnitude * 0.3f);
+			movementHandler.TakeMovementDamage(damage.magnitude * 0.3f);
 		}
 		if (shouldDamageTimer)
 		{
@@ -221,17 +221,14 @@ public class PlayerDeath : MonoBehaviour
 		}
 		if (m_OnDamageEvent != null)
 		{
-			Vector3 zero = Vector3.zero;
-			byte b = byte.MaxValue;
-			byte b2 = byte.MaxValue;
 			// A missing wrapper becomes zero force with both IDs byte.MaxValue; no owner also
 			// sends byte.MaxValue.
 			if (wrapper == null)
 			{
-				wrapper = new ForceWrapper(zero, b, b2);
+				wrapper = new ForceWrapper(Vector3.zero, byte.MaxValue, byte.MaxValue);
 			}
-			byte arg = (netOwner == null) ? byte.MaxValue : netOwner.OwnerID;
-			m_OnDamageEvent(damage, wrapper, arg);
+			byte ownerID = (netOwner == null) ? byte.MaxValue : netOwner.OwnerID;
+			m_OnDamageEvent(damage, wrapper, ownerID);
 		}
 	}
 
@@ -252,15 +249,15 @@ public class PlayerDeath : MonoBehaviour
 		if (dead != setDead)
 		{
 			player.m_weaponHandler.CurrentWeapon = player.m_weaponHandler.CurrentWeapon;
-			Pickup equipmentInSlot = player.m_inventory.GetEquipmentInSlot(Pickup.EquipSlots.ArmorSlot);
-			if (equipmentInSlot)
+			Pickup armor = player.m_inventory.GetEquipmentInSlot(Pickup.EquipSlots.ArmorSlot);
+			if (armor)
 			{
-				player.m_characterGearHandler.AttachGear(equipmentInSlot.GetComponent<GearPickup>().gear);
+				player.m_characterGearHandler.AttachGear(armor.GetComponent<GearPickup>().gear);
 			}
-			Pickup equipmentInSlot2 = player.m_inventory.GetEquipmentInSlot(Pickup.EquipSlots.HeadSlot);
-			if (equipmentInSlot2)
+			Pickup helmet = player.m_inventory.GetEquipmentInSlot(Pickup.EquipSlots.HeadSlot);
+			if (helmet)
 			{
-				player.m_characterGearHandler.AttachGear(equipmentInSlot2.GetComponent<GearPickup>().gear);
+				player.m_characterGearHandler.AttachGear(helmet.GetComponent<GearPickup>().gear);
 			}
 		}
 		health = setHealth;

@@ -25,13 +25,13 @@ public class PlayerKnockback : MonoBehaviour
 		for (int i = 0; i < m_rigidbodies.Count; i++)
 		{
 			Rigidbody rigidbody = m_rigidbodies[i];
-			float num = 1f;
+			float multiplier = 1f;
 			if (rig == rigidbody)
 			{
-				num *= 1f;
+				multiplier *= 1f;
 			}
 			// Acceleration ignores mass: 25 becomes 500 on every rigidbody.
-			rigidbody.AddForce(force * num * 20f, ForceMode.Acceleration);
+			rigidbody.AddForce(force * multiplier * 20f, ForceMode.Acceleration);
 		}
 	}
 
