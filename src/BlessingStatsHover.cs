@@ -9,7 +9,6 @@ using TMPro;
 /// </summary>
 public class BlessingStatsHover : MonoBehaviour
 {
-	// Token: 0x06000311 RID: 785 RVA: 0x0000EE94 File Offset: 0x0000D094
 	internal void ShowStats(Curse myBlessing)
 	{
 		// Rows from the previous hover are removed before the null check, so a null blessing
@@ -43,15 +42,11 @@ public class BlessingStatsHover : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04000330 RID: 816
 	public Transform statGrid;
 
-	// Token: 0x04000331 RID: 817
 	public GameObject sourceStat;
 
-	// Token: 0x04000332 RID: 818
 	public Color negativeCol;
 
-	// Token: 0x04000333 RID: 819
 	public Color positiveCol;
 }

@@ -216,106 +216,72 @@ public class BlessingsMenu : MonoBehaviour
 		this.blessingStatsHover.gameObject.SetActive(false);
 	}
 
-	// Token: 0x0400034A RID: 842
 	private const int COST_OF_BLESSING = 1;
 
-	// Token: 0x0400034B RID: 843
 	private const int COST_OF_CLEANSE = 3;
 
-	// Token: 0x0400034C RID: 844
 	private const int COST_OF_RESSURECT = 1;
 
-	// Token: 0x0400034D RID: 845
 	public static bool IsOpen;
 
-	// Token: 0x0400034E RID: 846
 	[SerializeField]
 	private Transform m_CleansingGrid;
 
-	// Token: 0x0400034F RID: 847
 	public BlessingsMenu.CurrentState currentState;
 
-	// Token: 0x04000350 RID: 848
 	public GameObject menuObject;
 
-	// Token: 0x04000351 RID: 849
 	public GameObject blessingsObject;
 
-	// Token: 0x04000352 RID: 850
 	public GameObject slotsObject;
 
-	// Token: 0x04000353 RID: 851
 	public GameObject reviveObject;
 
-	// Token: 0x04000354 RID: 852
 	public GameObject cleanseObject;
 
-	// Token: 0x04000355 RID: 853
 	public BlessingStatsHover blessingStatsHover;
 
-	// Token: 0x04000356 RID: 854
 	private AltarReviveHandler m_Handler;
 
-	// Token: 0x04000357 RID: 855
 	private CurseHandler m_CurseHandler;
 
-	// Token: 0x04000358 RID: 856
 	private bool m_ShallRollNewBlessings = true;
 
-	// Token: 0x04000359 RID: 857
 	private PhotonServerHandler m_ServerHandler;
 
-	// Token: 0x0400035A RID: 858
 	private CurseDatabase m_CurseDatabase;
 
-	// Token: 0x0400035B RID: 859
 	public Curse[] randomRolledBlessings;
 
-	// Token: 0x0400035C RID: 860
 	public Color commonColor;
 
-	// Token: 0x0400035D RID: 861
 	public Color rareColor;
 
-	// Token: 0x0400035E RID: 862
 	public Color epicColor;
 
-	// Token: 0x0400035F RID: 863
 	public Color legendaryColor;
 
-	// Token: 0x04000360 RID: 864
 	[SerializeField]
 	private Button m_BlessButton;
 
-	// Token: 0x04000361 RID: 865
 	[SerializeField]
 	private Button m_CleanseButton;
 
-	// Token: 0x04000362 RID: 866
 	[SerializeField]
 	private Button m_ReviveButton;
 
-	// Token: 0x04000363 RID: 867
 	private Curse lastClickedBlessing;
 
-	// Token: 0x04000364 RID: 868
 	public GameObject gridObject;
 
-	// Token: 0x04000365 RID: 869
 	public GameObject slotsGrid;
 
-	// Token: 0x0200013F RID: 319
 	public enum CurrentState
 	{
-		// Token: 0x04000447 RID: 1095
 		menu,
-		// Token: 0x04000448 RID: 1096
 		blessing,
-		// Token: 0x04000449 RID: 1097
 		slots,
-		// Token: 0x0400044A RID: 1098
 		cleanse,
-		// Token: 0x0400044B RID: 1099
 		revive
 	}
 }

@@ -59,15 +59,11 @@ public class BrawlLootSelector : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04000471 RID: 1137
 	public Transform teamLootParent;
 
-	// Token: 0x04000472 RID: 1138
 	public Transform soloLootParent;
 
-	// Token: 0x04000473 RID: 1139
 	public BrawlLootPreset[] lootPresets;
 
-	// Token: 0x04000474 RID: 1140
 	public LootPreset[] selectedLootPool;
 }
